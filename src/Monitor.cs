@@ -1,0 +1,329 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Tracks the character's segments each frame: counts which ones stand on support, lets them fall
+/// when none does, and ends the run on a long fall or a hit from above.
+/// </summary>
+public class Monitor:MonoBehaviour
+{
+    private List<GameObject> body;
+    RaycastHit hit;
+    private int count;
+    private int count2;
+    private int count4;
+    private int count5;
+    private int count6;
+    private int countall;
+    private float speed;
+    private bool isdown;
+    private bool isturnthis;
+    private bool isonetouchthis;
+    private bool isupfirst;
+    private RaycastHit hitplane;
+
+    [SerializeField]
+    private GameObject cameraMain;
+    public Vector3 forward;
+    public Vector3 right;
+    private float timer;
+
+    /// <summary>
+    /// Created on first use if none exists, so callers never get null; it is never reassigned after
+    /// that.
+    /// </summary>
+    private static Monitor _instance;
+    public static Monitor Instance
+    {
+        get
+        {
+            if (_instance==null)
+            {
+                GameObject obj = new GameObject();
+                obj.name = "Monitor";
+                _instance=obj.AddComponent<Monitor>();
+            }
+            return _instance;
+        }
+    }
+    /// <summary>
+    /// Must run before AddBody, since it replaces the body list; any segments added earlier are
+    /// dropped from tracking without being destroyed.
+    /// </summary>
+    public void StartNewScene()
+    {
+        body = new List<GameObject>();
+        count = 0;
+        speed = 0f;
+        isdown = true;
+        isupfirst = false;
+        countall = 0;
+        speed = 5f;
+        forward = Vector3.zero;
+        right = Vector3.zero;
+        cameraMain = GameObject.FindGameObjectWithTag("MainCamera");
+        timer = 0f;
+    }
+    public void AddBody(GameObject obj)
+    {
+        body.Add(obj);
+    }
+    /// <summary>
+    /// Removes only segments tagged "Body"; other entries stay in the list. The index steps back
+    /// after each removal so the next element, which shifts into this slot, is not skipped.
+    /// </summary>
+    public void DeleteBody()
+    {
+        if (body!=null)
+        {
+            if (body.Count>0)
+            {
+                for (int i=0;i<body.Count;i++)
+                {
+                    if (body[i].tag == "Body")
+                    {
+                        Destroy(body[i]);
+                        body.Remove(body[i]);
+                        i--;
+                    }
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Call once per frame. Rays reach 0.51 units, so a segment only counts as standing or touching
+    /// when something is within about half a unit.
+    /// </summary>
+    public void Monitortransform()
+    {
+        count = 0;
+        count6 = 0;
+        for (int i = 0; i < body.Count; i++)
+        {
+            if (Physics.Raycast(body[i].transform.position,body[i].transform.up*-1,out hit,0.51f))
+            {
+                if (hit.transform.gameObject.tag == "Plane"|| hit.transform.gameObject.tag == "ForwordMove" ||hit.transform.gameObject.tag=="OppositeForwordMove"|| hit.transform.gameObject.tag == "Upobj")
+                {
+                    count += 1;
+                    timer = 0;
+                }
+                if (hit.transform.gameObject.name == "GravityPlatform")
+                {
+                    // Each segment overwrites countall, so only the last segment whose ray hits
+                    // anything decides it: all segments or zero.
+                    countall = body.Count;
+                }
+                if (!(hit.transform.gameObject.name == "GravityPlatform"))
+                {
+                    countall = 0;
+                }
+            }
+            if (Physics.Raycast(body[i].transform.position, body[i].transform.up, out hit, 0.51f))
+            {
+                if (hit.transform.gameObject.tag == "GameOverobj")
+                {
+                    count6 += 1;
+                }
+            }
+        }
+        // Falling happens only when no segment is supported; one supported segment holds the whole
+        // body up.
+        if (count==0)
+        {
+            for (int i = 0; i < body.Count; i++)
+            {
+                body[i].gameObject.transform.Translate(body[i].gameObject.transform.up * -1 * Time.deltaTime * speed);
+                // The timer advances once per segment per frame, so with 4 segments a fall ends
+                // the run after about 1 second instead of 4.
+                timer += Time.deltaTime;
+                if (timer>=4)
+                {
+                    // Die can run several times in the same frame, once per remaining segment,
+                    // after the limit is passed.
+                    Die();
+                }
+            }
+        }
+        // Anything tagged "GameOverobj" directly above any segment ends the run.
+        if (count6>0)
+        {
+            Die();
+        }
+    }
+    /// <summary>
+    /// Clears the level, destroys the segments and switches the UI to the game-over state.
+    /// </summary>
+    void Die()
+    {
+        ScenseManager.Instance.CloseAsomeScense();
+        DeleteBody();
+        UIManager.Instance.OverGame();
+        UIManager.Instance.ClosReturnUI();
+        UIManager.Instance.OpenUICamera();
+        UIManager.Instance.CloseMusicUI();
+        UIManager.Instance.ClosevoiceUI();
+    }
+    /// <summary>
+    /// Lifts every segment by distance when any one rests on an "Upobj". It also records isupfirst,
+    /// which stops FlolowForword from moving the body during the same lift.
+    /// </summary>
+    public void FollowUp(float distance)
+    {
+        count2 = 0;
+        for (int i=0;i<body.Count;i++)
+        {
+            if (Physics.Raycast(body[i].transform.position, body[i].transform.up * -1, out hit, 0.51f))
+            {
+                if (hit.transform.gameObject.tag=="Upobj")
+                {
+                    isupfirst = true;
+                    count2 += 1;
+                }
+            }
+        }
+        if (count2==0)
+        {
+            isupfirst = false;
+        }
+        if (count2>0)
+        {
+            for (int i = 0; i < body.Count; i++)
+            {
+                // Only y changes, so the body keeps its horizontal place while the platform
+                // carries it.
+                Vector3 v3 = new Vector3(0, distance, 0);
+                body[i].gameObject.transform.position += v3;
+            }
+        }
+    }
+    /// <summary>
+    /// Moves the body in z with a moving platform found just in front of or behind any segment. It
+    /// does nothing while an up-lift is in progress.
+    /// </summary>
+    public void FlolowForword(float distance)
+    {
+        if (isupfirst)
+        {
+
+        }
+        else
+        {
+            count4 = 0;
+            count5 = 0;
+            for (int i = 0; i < body.Count; i++)
+            {
+                if (Physics.Raycast(body[i].transform.position, body[i].transform.forward * -1, out hit, 0.51f))
+                {
+                    if (hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove")
+                    {
+                        count4 += 1;
+                    }
+                }
+                if (Physics.Raycast(body[i].transform.position, body[i].transform.forward, out hit, 0.51f))
+                {
+                    if (hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove")
+                    {
+                        count5 += 1;
+                    }
+                }
+            }
+            if (count4 > 0 || count5 > 0)
+            {
+                for (int i = 0; i < body.Count; i++)
+                {
+                    Vector3 v3 = new Vector3(0, 0, distance);
+                    body[i].gameObject.transform.position += v3;
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// True when any segment has something within 0.51 units beneath it, of any tag.
+    /// </summary>
+    public bool Ismove()
+    {
+        for (int i=0;i<body.Count;i++){
+            if (Physics.Raycast(body[i].transform.position, body[i].transform.up * -1, out hit, 0.51f))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+    /// <summary>
+    /// Snaps the camera's flat facing to the nearest world axis and picks matching forward and
+    /// right vectors. For example, a facing of (0.2, 0, 0.9) gives forward = Vector3.forward. When
+    /// |x| equals |z| or a component is zero, no branch matches and the previous values stay.
+    /// </summary>
+    public void PlayerHeader()
+    {
+        Vector3 v3 =cameraMain.transform.forward *-1; 
+        Vector3 v23 =Vector3.ProjectOnPlane(v3,Vector3.up);
+        float x = v23.x;
+        float z = v23.z;
+        if (x>0&&z>0 && Mathf.Abs(z)>Mathf.Abs(x))
+        {
+            forward = Vector3.forward;
+            right = Vector3.right;
+        }
+        if (x<0&&z>0 && Mathf.Abs(z) > Mathf.Abs(x))
+        {
+            forward = Vector3.forward;
+            right = Vector3.right;
+        }
+        if (x < 0 && z > 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        {
+            forward = Vector3.left;
+            right = Vector3.forward;
+        }
+        if (x < 0 && z < 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        {
+            forward = Vector3.left;
+            right = Vector3.forward;
+        }
+        if (x < 0 && z < 0 && Mathf.Abs(z) > Mathf.Abs(x))
+        {
+            forward = Vector3.back;
+            right =  Vector3.left;
+        }
+        if (x>0&&z<0&&Mathf.Abs(z) > Mathf.Abs(x))
+        {
+            forward = Vector3.back;
+            right = Vector3.left;
+        }
+        if (x > 0 && z < 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        {
+            forward = Vector3.right;
+            right = Vector3.back;
+        }
+        if (x > 0 && z > 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        {
+            forward = Vector3.right;
+            right = Vector3.back;
+        }
+    }
+    /// <summary>
+    /// The stored flag is the inverse of the argument, so CameraTurn returns true when false was
+    /// passed in.
+    /// </summary>
+    public void IsTurn(bool isturn)
+    {
+        isturnthis = !isturn;
+    }
+    public bool CameraTurn()
+    {
+        return isturnthis;
+    }
+    public void Isonetouch(bool isonetouch)
+    {
+        isonetouchthis = isonetouch;
+    }
+    public bool IsOneTouchMonitor()
+    {
+        return isonetouchthis;
+    }
+    public int Countall()
+    {
+        return countall;
+    }
+}
