@@ -18,6 +18,7 @@ public class ForwordMove : MonoBehaviour
 
 				isTurn = false;
 				startPosition = trans.position;
+				lastTrans = trans.position;
 				distance = 5.0f;
 				speed = 0.8f;
 		}

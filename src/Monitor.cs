@@ -133,15 +133,11 @@ public class Monitor:MonoBehaviour
             for (int i = 0; i < body.Count; i++)
             {
                 body[i].gameObject.transform.Translate(body[i].gameObject.transform.up * -1 * Time.deltaTime * speed);
-                // The timer advances once per segment per frame, so with 4 segments a fall ends
-                // the run after about 1 second instead of 4.
-                timer += Time.deltaTime;
-                if (timer>=4)
-                {
-                    // Die can run several times in the same frame, once per remaining segment,
-                    // after the limit is passed.
-                    Die();
-                }
+            }
+            timer += Time.deltaTime;
+            if (timer>=4)
+            {
+                Die();
             }
         }
         // Anything tagged "GameOverobj" directly above any segment ends the run.
@@ -252,8 +248,9 @@ public class Monitor:MonoBehaviour
     }
     /// <summary>
     /// Snaps the camera's flat facing to the nearest world axis and picks matching forward and
-    /// right vectors. For example, a facing of (0.2, 0, 0.9) gives forward = Vector3.forward. When
-    /// |x| equals |z| or a component is zero, no branch matches and the previous values stay.
+    /// right vectors. For example, a facing of (0.2, 0, 0.9) gives forward = Vector3.forward. A zero
+    /// component goes with the larger one; when |x| equals |z|, no branch matches and the previous
+    /// values stay.
     /// </summary>
     public void PlayerHeader()
     {
@@ -261,7 +258,7 @@ public class Monitor:MonoBehaviour
         Vector3 v23 =Vector3.ProjectOnPlane(v3,Vector3.up);
         float x = v23.x;
         float z = v23.z;
-        if (x>0&&z>0 && Mathf.Abs(z)>Mathf.Abs(x))
+        if (x>=0&&z>0 && Mathf.Abs(z)>Mathf.Abs(x))
         {
             forward = Vector3.forward;
             right = Vector3.right;
@@ -271,7 +268,7 @@ public class Monitor:MonoBehaviour
             forward = Vector3.forward;
             right = Vector3.right;
         }
-        if (x < 0 && z > 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        if (x < 0 && z >= 0 && Mathf.Abs(x) > Mathf.Abs(z))
         {
             forward = Vector3.left;
             right = Vector3.forward;
@@ -286,7 +283,7 @@ public class Monitor:MonoBehaviour
             forward = Vector3.back;
             right =  Vector3.left;
         }
-        if (x>0&&z<0&&Mathf.Abs(z) > Mathf.Abs(x))
+        if (x>=0&&z<0&&Mathf.Abs(z) > Mathf.Abs(x))
         {
             forward = Vector3.back;
             right = Vector3.left;
@@ -296,7 +293,7 @@ public class Monitor:MonoBehaviour
             forward = Vector3.right;
             right = Vector3.back;
         }
-        if (x > 0 && z > 0 && Mathf.Abs(x) > Mathf.Abs(z))
+        if (x > 0 && z >= 0 && Mathf.Abs(x) > Mathf.Abs(z))
         {
             forward = Vector3.right;
             right = Vector3.back;

@@ -19,6 +19,7 @@ public class OppositeForwordMove : MonoBehaviour
         trans = GetComponent<Transform>();
         isTurn = false;
         startPosition = trans.position;
+        lastTrans = trans.position;
         distance = 5;
         speed = 0.8f;
     }
@@ -48,8 +49,7 @@ public class OppositeForwordMove : MonoBehaviour
         {
             isTurn = false;
         }
-        // The body is moved by this frame's z change. lastTrans starts at zero, so the first frame
-        // passes the platform's whole z position.
+        // The body is moved by this frame's z change.
         currentTrans = trans.position;
         distance = currentTrans.z - lastTrans.z;
         Monitor.Instance.FlolowForword(distance);

@@ -14,6 +14,7 @@ public class UpMove : MonoBehaviour {
         trans = this.GetComponent<Transform>();
         isTurn = false;
         startPosition = trans.position;
+        lastTrans = trans.position;
         speed = 0.8f;
     }
 
@@ -37,8 +38,6 @@ public class UpMove : MonoBehaviour {
         if (trans.position.y - startPosition.y < 0) {
             isTurn = false;
         }
-        // On the first frame lastTrans is still zero, so the distance passed on is the full y
-        // position.
         currentTrans = trans.position;
         distance = currentTrans.y-lastTrans.y;
         Monitor.Instance.FollowUp(distance);
