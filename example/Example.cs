@@ -112,6 +112,19 @@ public static class Example
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string rest = line.Substring(line.IndexOf(' ') + 1);
+        try
+        {
+            Run(words, rest, output);
+        }
+        catch (Exception e)
+        {
+            // As the engine logs what a script throws, and goes on.
+            output.WriteLine(e);
+        }
+    }
+
+    private static void Run(string[] words, string rest, TextWriter output)
+    {
         switch (words.FirstOrDefault())
         {
             case "click":
@@ -153,7 +166,7 @@ public static class Example
                 }
                 break;
             default:
-                output.WriteLine("unknown command: " + line);
+                output.WriteLine("unknown command: " + string.Join(' ', words));
                 break;
         }
     }
@@ -164,15 +177,21 @@ public static class Example
     private static void Click(string path, TextWriter output)
     {
         GameObject button = Active(path, output);
-        if (button != null)
+        try
         {
-            EventSystem.current.currentSelectedGameObject = button;
-            EventSystem.current.pointerOverGameObject = true;
-            button.GetComponent<Button>().onClick.Invoke();
+            if (button != null)
+            {
+                EventSystem.current.currentSelectedGameObject = button;
+                EventSystem.current.pointerOverGameObject = true;
+                button.GetComponent<Button>().onClick.Invoke();
+            }
         }
-        Engine.Frame();
-        EventSystem.current.currentSelectedGameObject = null;
-        EventSystem.current.pointerOverGameObject = false;
+        finally
+        {
+            Engine.Frame();
+            EventSystem.current.currentSelectedGameObject = null;
+            EventSystem.current.pointerOverGameObject = false;
+        }
     }
 
     private static GameObject Active(string path, TextWriter output)
