@@ -83,9 +83,10 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void Win()
     {
-        if (ScenseManager.Instance.Returnlevel() + 1 > PlayerPrefs.GetInt("Level"))
+        int nextlevel = ScenseManager.Instance.Returnlevel() + 1;
+        if (nextlevel > PlayerPrefs.GetInt("Level"))
         {
-            PlayerPrefs.SetInt("Level", ScenseManager.Instance.Returnlevel() + 1);
+            PlayerPrefs.SetInt("Level", nextlevel);
         }
         CheckPoint.Instance.LevelUnlock(PlayerPrefs.GetInt("Level"));
         ScenseManager.Instance.CloseAsomeScense();
