@@ -41,9 +41,9 @@ public class CameraFiled : MonoBehaviour
 						Monitor.Instance.Isonetouch (false);
 						Touch temp1 = Input.GetTouch (0);
 						Touch temp2 = Input.GetTouch (1);
-						// A default Touch has phase Began, so the first two-finger frame only
-						// records positions.
-						if (lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
+						// A new finger, like a default Touch, has phase Began, so the first
+						// frames of each pinch only record positions.
+						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
 								lasttouch1 = temp1;
 								lastcouch2 = temp2;
 						} else {

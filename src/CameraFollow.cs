@@ -73,9 +73,9 @@ public class CameraFollow : MonoBehaviour
 								quat = Quaternion.Euler (yrotateangle, temp.y, temp.z);
 								trans.rotation = quat;
 
-								Vector3 position = new Vector3 (distancetowpoint * Mathf.Cos (yrotateangle) * Mathf.Cos (temp.y),
-			                                distancetowpoint * Mathf.Sin (yrotateangle),
-			                                distancetowpoint * Mathf.Cos (yrotateangle) * Mathf.Sin (temp.y));
+								// The camera stays distancetowpoint behind its new facing from the
+								// follow point, so it keeps looking at it.
+								Vector3 position = folowPoint.position - quat * Vector3.forward * distancetowpoint;
 								trans.position = position;
 
 						}
@@ -102,9 +102,9 @@ public class CameraFollow : MonoBehaviour
 						Monitor.Instance.Isonetouch (false);
 						Touch temp1 = Input.GetTouch (0);
 						Touch temp2 = Input.GetTouch (1);
-						// A default Touch has phase Began, so the first two-finger frame only
-						// records positions.
-						if (lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
+						// A new finger, like a default Touch, has phase Began, so the first
+						// frames of each pinch only record positions.
+						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
 								lasttouch1 = temp1;
 								lastcouch2 = temp2;
 						} else {

@@ -160,12 +160,14 @@ public class Monitor:MonoBehaviour
         UIManager.Instance.ClosevoiceUI();
     }
     /// <summary>
-    /// Lifts every segment by distance when any one rests on an "Upobj". It also records isupfirst,
-    /// which stops FlolowForword from moving the body during the same lift.
+    /// Lifts every segment by distance when any one rests on this platform. It also records
+    /// isupfirst, set while any segment rests on an "Upobj", which stops FlolowForword from moving
+    /// the body during the same lift.
     /// </summary>
-    public void FollowUp(float distance)
+    public void FollowUp(float distance, Transform platform)
     {
         count2 = 0;
+        bool isonthis = false;
         for (int i=0;i<body.Count;i++)
         {
             if (Physics.Raycast(body[i].transform.position, body[i].transform.up * -1, out hit, 0.51f))
@@ -174,6 +176,7 @@ public class Monitor:MonoBehaviour
                 {
                     isupfirst = true;
                     count2 += 1;
+                    isonthis = isonthis || hit.transform == platform;
                 }
             }
         }
@@ -181,7 +184,7 @@ public class Monitor:MonoBehaviour
         {
             isupfirst = false;
         }
-        if (count2>0)
+        if (isonthis)
         {
             for (int i = 0; i < body.Count; i++)
             {
@@ -193,10 +196,10 @@ public class Monitor:MonoBehaviour
         }
     }
     /// <summary>
-    /// Moves the body in z with a moving platform found just in front of or behind any segment. It
-    /// does nothing while an up-lift is in progress.
+    /// Moves the body in z with this moving platform when it is just in front of or behind any
+    /// segment. It does nothing while an up-lift is in progress.
     /// </summary>
-    public void FlolowForword(float distance)
+    public void FlolowForword(float distance, Transform platform)
     {
         if (isupfirst)
         {
@@ -210,14 +213,14 @@ public class Monitor:MonoBehaviour
             {
                 if (Physics.Raycast(body[i].transform.position, body[i].transform.forward * -1, out hit, 0.51f))
                 {
-                    if (hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove")
+                    if ((hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove") && hit.transform == platform)
                     {
                         count4 += 1;
                     }
                 }
                 if (Physics.Raycast(body[i].transform.position, body[i].transform.forward, out hit, 0.51f))
                 {
-                    if (hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove")
+                    if ((hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove") && hit.transform == platform)
                     {
                         count5 += 1;
                     }

@@ -40,7 +40,7 @@ public class UpMove : MonoBehaviour {
         }
         currentTrans = trans.position;
         distance = currentTrans.y-lastTrans.y;
-        Monitor.Instance.FollowUp(distance);
+        Monitor.Instance.FollowUp(distance, trans);
         lastTrans = trans.position;
     }
 }

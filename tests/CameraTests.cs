@@ -52,6 +52,9 @@ public class CameraTests : SceneTest
         Assert.Equal(14, camera.fieldOfView, 3);
         Run("touch 0 100 1000 100");
         Assert.Equal(8, camera.fieldOfView, 3);
+        Run("touch");
+        Run("touch 100 100 300 100");
+        Assert.Equal(8, camera.fieldOfView, 3);
     }
 
     [Fact]
@@ -72,6 +75,10 @@ public class CameraTests : SceneTest
         float angle = (float)System.Math.PI / 90;
         AssertNear(new Vector3(-10 * Mathf.Sin(angle), 0, 5 - 10 * Mathf.Cos(angle)), follow.transform.position);
         Assert.Equal(2, follow.transform.eulerAngles.y, 3);
+        Input.mousePosition = new Vector3(110, 150, 0);
+        Engine.Frame();
+        Assert.Equal(5, follow.transform.eulerAngles.x, 3);
+        AssertNear(point.transform.position - follow.transform.forward * 10, follow.transform.position);
         Run("touch 100 100 200 100");
         Run("touch 100 100 200 100");
         Run("touch 80 100 220 100");

@@ -142,6 +142,7 @@ public class LevelTests : SceneTest
         {
             platform.AddComponent<UpMove>();
         }
+        Object.Instantiate(platform, new Vector3(10, platformY, platformZ), Quaternion.identity, level.transform);
         if (tag != "Upobj")
         {
             Cube(level, "Plane", new Vector3(0, headY - 1, headZ));
