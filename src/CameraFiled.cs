@@ -3,7 +3,7 @@ using UnityEngine;
 public class CameraFiled : MonoBehaviour
 {
 		private Touch lasttouch1;
-		private Touch lastcouch2;
+		private Touch lasttouch2;
 		private float minView;
 		private float maxView;
 
@@ -43,11 +43,11 @@ public class CameraFiled : MonoBehaviour
 						Touch temp2 = Input.GetTouch (1);
 						// A new finger, like a default Touch, has phase Began, so the first
 						// frames of each pinch only record positions.
-						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
+						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lasttouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
 								lasttouch1 = temp1;
-								lastcouch2 = temp2;
+								lasttouch2 = temp2;
 						} else {
-								float lastdistance = Vector2.Distance (lasttouch1.position, lastcouch2.position);
+								float lastdistance = Vector2.Distance (lasttouch1.position, lasttouch2.position);
 								float currentdistance = Vector2.Distance (temp1.position, temp2.position);
 
 								// Spreading fingers from 100 to 140 px gives 40 / 20 = 2,
@@ -63,7 +63,7 @@ public class CameraFiled : MonoBehaviour
 								}
 
 								lasttouch1 = temp1;
-								lastcouch2 = temp2;
+								lasttouch2 = temp2;
 						}
 						
 						

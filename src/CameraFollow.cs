@@ -10,8 +10,8 @@ public class CameraFollow : MonoBehaviour
 		private Vector3 currentPosition;
 		private Vector3 drag;
 		private Touch lasttouch1;
-		private Touch lastcouch2;
-		private float distancetowpoint;
+		private Touch lasttouch2;
+		private float distancetopoint;
 		private float minView;
 		private float maxView;
 		private float rotatespeed;
@@ -32,8 +32,8 @@ public class CameraFollow : MonoBehaviour
 				trans = GetComponent<Transform> ();
 
 				// Measured once here; folowPoint must be assigned or Start throws.
-				distancetowpoint = Vector3.Distance (folowPoint.position, trans.position);
-				print (distancetowpoint);
+				distancetopoint = Vector3.Distance (folowPoint.position, trans.position);
+				print (distancetopoint);
 		}
 	
 		// Update is called once per frame
@@ -73,9 +73,9 @@ public class CameraFollow : MonoBehaviour
 								quat = Quaternion.Euler (yrotateangle, temp.y, temp.z);
 								trans.rotation = quat;
 
-								// The camera stays distancetowpoint behind its new facing from the
+								// The camera stays distancetopoint behind its new facing from the
 								// follow point, so it keeps looking at it.
-								Vector3 position = folowPoint.position - quat * Vector3.forward * distancetowpoint;
+								Vector3 position = folowPoint.position - quat * Vector3.forward * distancetopoint;
 								trans.position = position;
 
 						}
@@ -104,11 +104,11 @@ public class CameraFollow : MonoBehaviour
 						Touch temp2 = Input.GetTouch (1);
 						// A new finger, like a default Touch, has phase Began, so the first
 						// frames of each pinch only record positions.
-						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lastcouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
+						if (temp1.phase == TouchPhase.Began || temp2.phase == TouchPhase.Began || lasttouch2.phase == TouchPhase.Began && lasttouch1.phase == TouchPhase.Began) {
 								lasttouch1 = temp1;
-								lastcouch2 = temp2;
+								lasttouch2 = temp2;
 						} else {
-								float lastdistance = Vector2.Distance (lasttouch1.position, lastcouch2.position);
+								float lastdistance = Vector2.Distance (lasttouch1.position, lasttouch2.position);
 								float currentdistance = Vector2.Distance (temp1.position, temp2.position);
 
 								float zoomsize = (currentdistance - lastdistance) / 20;
@@ -122,7 +122,7 @@ public class CameraFollow : MonoBehaviour
 								}
 
 								lasttouch1 = temp1;
-								lastcouch2 = temp2;
+								lasttouch2 = temp2;
 						}
 						
 						
