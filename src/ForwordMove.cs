@@ -54,7 +54,7 @@ public class ForwordMove : MonoBehaviour
 				// Per-frame z change passed to Monitor, about 0.8 / 60 ≈ 0.013 at 60 fps.
 				distance = currentTrans.z - lastTrans.z;
 
-				Monitor.Instance.FlolowForword (distance, trans);
+				Monitor.Instance.FollowForward (distance, trans);
 
 				lastTrans = trans.position;
 

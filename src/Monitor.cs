@@ -9,11 +9,11 @@ public class Monitor:MonoBehaviour
 {
     private List<GameObject> body;
     RaycastHit hit;
-    private int count;
-    private int count2;
-    private int count4;
-    private int count5;
-    private int count6;
+    private int countsupport;
+    private int countup;
+    private int countback;
+    private int countfront;
+    private int countover;
     private int countall;
     private float speed;
     private bool isdown;
@@ -53,8 +53,7 @@ public class Monitor:MonoBehaviour
     public void StartNewScene()
     {
         body = new List<GameObject>();
-        count = 0;
-        speed = 0f;
+        countsupport = 0;
         isdown = true;
         isupfirst = false;
         countall = 0;
@@ -96,15 +95,15 @@ public class Monitor:MonoBehaviour
     /// </summary>
     public void Monitortransform()
     {
-        count = 0;
-        count6 = 0;
+        countsupport = 0;
+        countover = 0;
         for (int i = 0; i < body.Count; i++)
         {
             if (Physics.Raycast(body[i].transform.position,body[i].transform.up*-1,out hit,0.51f))
             {
                 if (hit.transform.gameObject.tag == "Plane"|| hit.transform.gameObject.tag == "ForwordMove" ||hit.transform.gameObject.tag=="OppositeForwordMove"|| hit.transform.gameObject.tag == "Upobj")
                 {
-                    count += 1;
+                    countsupport += 1;
                     timer = 0;
                 }
                 if (hit.transform.gameObject.name == "GravityPlatform")
@@ -122,13 +121,13 @@ public class Monitor:MonoBehaviour
             {
                 if (hit.transform.gameObject.tag == "GameOverobj")
                 {
-                    count6 += 1;
+                    countover += 1;
                 }
             }
         }
         // Falling happens only when no segment is supported; one supported segment holds the whole
         // body up.
-        if (count==0)
+        if (countsupport==0)
         {
             for (int i = 0; i < body.Count; i++)
             {
@@ -141,7 +140,7 @@ public class Monitor:MonoBehaviour
             }
         }
         // Anything tagged "GameOverobj" directly above any segment ends the run.
-        if (count6>0)
+        if (countover>0)
         {
             Die();
         }
@@ -161,12 +160,12 @@ public class Monitor:MonoBehaviour
     }
     /// <summary>
     /// Lifts every segment by distance when any one rests on this platform. It also records
-    /// isupfirst, set while any segment rests on an "Upobj", which stops FlolowForword from moving
+    /// isupfirst, set while any segment rests on an "Upobj", which stops FollowForward from moving
     /// the body during the same lift.
     /// </summary>
     public void FollowUp(float distance, Transform platform)
     {
-        count2 = 0;
+        countup = 0;
         bool isonthis = false;
         for (int i=0;i<body.Count;i++)
         {
@@ -175,12 +174,12 @@ public class Monitor:MonoBehaviour
                 if (hit.transform.gameObject.tag=="Upobj")
                 {
                     isupfirst = true;
-                    count2 += 1;
+                    countup += 1;
                     isonthis = isonthis || hit.transform == platform;
                 }
             }
         }
-        if (count2==0)
+        if (countup==0)
         {
             isupfirst = false;
         }
@@ -190,8 +189,7 @@ public class Monitor:MonoBehaviour
             {
                 // Only y changes, so the body keeps its horizontal place while the platform
                 // carries it.
-                Vector3 v3 = new Vector3(0, distance, 0);
-                body[i].gameObject.transform.position += v3;
+                body[i].gameObject.transform.position += new Vector3(0, distance, 0);
             }
         }
     }
@@ -199,7 +197,7 @@ public class Monitor:MonoBehaviour
     /// Moves the body in z with this moving platform when it is just in front of or behind any
     /// segment. It does nothing while an up-lift is in progress.
     /// </summary>
-    public void FlolowForword(float distance, Transform platform)
+    public void FollowForward(float distance, Transform platform)
     {
         if (isupfirst)
         {
@@ -207,31 +205,30 @@ public class Monitor:MonoBehaviour
         }
         else
         {
-            count4 = 0;
-            count5 = 0;
+            countback = 0;
+            countfront = 0;
             for (int i = 0; i < body.Count; i++)
             {
                 if (Physics.Raycast(body[i].transform.position, body[i].transform.forward * -1, out hit, 0.51f))
                 {
                     if ((hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove") && hit.transform == platform)
                     {
-                        count4 += 1;
+                        countback += 1;
                     }
                 }
                 if (Physics.Raycast(body[i].transform.position, body[i].transform.forward, out hit, 0.51f))
                 {
                     if ((hit.transform.gameObject.tag == "ForwordMove" || hit.transform.gameObject.tag == "OppositeForwordMove") && hit.transform == platform)
                     {
-                        count5 += 1;
+                        countfront += 1;
                     }
                 }
             }
-            if (count4 > 0 || count5 > 0)
+            if (countback > 0 || countfront > 0)
             {
                 for (int i = 0; i < body.Count; i++)
                 {
-                    Vector3 v3 = new Vector3(0, 0, distance);
-                    body[i].gameObject.transform.position += v3;
+                    body[i].gameObject.transform.position += new Vector3(0, 0, distance);
                 }
             }
         }
@@ -257,10 +254,9 @@ public class Monitor:MonoBehaviour
     /// </summary>
     public void PlayerHeader()
     {
-        Vector3 v3 =cameraMain.transform.forward *-1; 
-        Vector3 v23 =Vector3.ProjectOnPlane(v3,Vector3.up);
-        float x = v23.x;
-        float z = v23.z;
+        Vector3 facing =Vector3.ProjectOnPlane(cameraMain.transform.forward *-1,Vector3.up);
+        float x = facing.x;
+        float z = facing.z;
         if (x>=0&&z>0 && Mathf.Abs(z)>Mathf.Abs(x))
         {
             forward = Vector3.forward;

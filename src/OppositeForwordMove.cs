@@ -52,7 +52,7 @@ public class OppositeForwordMove : MonoBehaviour
         // The body is moved by this frame's z change.
         currentTrans = trans.position;
         distance = currentTrans.z - lastTrans.z;
-        Monitor.Instance.FlolowForword(distance, trans);
+        Monitor.Instance.FollowForward(distance, trans);
         lastTrans = trans.position;
     }
 }
