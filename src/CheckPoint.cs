@@ -105,7 +105,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (1);
+				ScenseManager.Instance.SelectLevel (1);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -124,7 +124,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (2);
+				ScenseManager.Instance.SelectLevel (2);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -138,7 +138,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (3);
+				ScenseManager.Instance.SelectLevel (3);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -154,7 +154,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (4);
+				ScenseManager.Instance.SelectLevel (4);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -169,7 +169,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (5);
+				ScenseManager.Instance.SelectLevel (5);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -184,7 +184,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (6);
+				ScenseManager.Instance.SelectLevel (6);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -199,7 +199,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (7);
+				ScenseManager.Instance.SelectLevel (7);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -214,7 +214,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (8);
+				ScenseManager.Instance.SelectLevel (8);
 				UIManager.Instance.OpenStartingUI ();
 	
 		}
@@ -229,7 +229,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (9);
+				ScenseManager.Instance.SelectLevel (9);
 				UIManager.Instance.OpenStartingUI ();
 		}
 
@@ -243,7 +243,7 @@ public class CheckPoint : MonoBehaviour
 
 				UIManager.Instance.EnterIntoScense ();
 				UIManager.Instance.CloseUICamera ();
-				ScenseManager.Instance.SlectLevel (10);
+				ScenseManager.Instance.SelectLevel (10);
 
 				UIManager.Instance.OpenStartingUI ();
 	

@@ -10,7 +10,7 @@ public class PlayerController : MonoBehaviour
     RaycastHit hit;
 
     /// <summary>
-    /// Runs after ScenseManager.SlectLevel has reset the body list for the new level.
+    /// Runs after ScenseManager.SelectLevel has reset the body list for the new level.
     /// </summary>
     private void Start()
     {

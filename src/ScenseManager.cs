@@ -42,7 +42,7 @@ public class ScenseManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// A missing prefab becomes null here, and SlectLevel would then fail when it instantiates it.
+    /// A missing prefab becomes null here, and SelectLevel would then fail when it instantiates it.
     /// </summary>
     private void Start()
     {
@@ -59,7 +59,7 @@ public class ScenseManager : MonoBehaviour
         level = 1;
         turncenter = transform.Find("TurnCenter").gameObject;
         turnchild= transform.Find("TurnCenter").GetChild(0);
-        maincamera= transform.Find("TurnCenter").GetChild(0).GetComponent<Transform>();
+        maincamera= transform.Find("TurnCenter").GetChild(0);
         lights = transform.Find("Light").gameObject;
         mainScense = transform.Find("MainScense").gameObject;
         moveButton = transform.Find("MoveButton").gameObject;
@@ -117,20 +117,19 @@ public class ScenseManager : MonoBehaviour
     /// num must be from 1 to 10. A value outside that range spawns nothing, and vecs[num-1] then
     /// throws.
     /// </summary>
-    public void SlectLevel(int num)
+    public void SelectLevel(int num)
     {
-        int selectnum = num;
         foreach (var item in dic)
         {
-            if (item.Key==selectnum)
+            if (item.Key==num)
             {
                 GameObject obj = item.Value as GameObject;
                 // The new level becomes a child of this manager. Its name holds the level number,
                 // which Returnlevel reads back.
                 somescense=Instantiate(obj, new Vector3(0,0,0), Quaternion.identity,  transform);
-                somescense.name = selectnum.ToString();
+                somescense.name = num.ToString();
                 somescense.SetActive(true);
-                level = selectnum;
+                level = num;
             }
         }
         mainScense.SetActive( true );
