@@ -153,7 +153,7 @@ public class Monitor:MonoBehaviour
         ScenseManager.Instance.CloseAsomeScense();
         DeleteBody();
         UIManager.Instance.OverGame();
-        UIManager.Instance.ClosReturnUI();
+        UIManager.Instance.CloseReturnUI();
         UIManager.Instance.OpenUICamera();
         UIManager.Instance.CloseMusicUI();
         UIManager.Instance.ClosevoiceUI();

@@ -60,7 +60,7 @@ public class MonstorMove : MonoBehaviour
             ScenseManager.Instance.CloseAsomeScense();
             Monitor.Instance.DeleteBody();
             UIManager.Instance.OverGame();
-            UIManager.Instance.ClosReturnUI();
+            UIManager.Instance.CloseReturnUI();
             UIManager.Instance.OpenUICamera();
             UIManager.Instance.CloseMusicUI();
             UIManager.Instance.ClosevoiceUI();

@@ -50,7 +50,7 @@ public class MusicMenuUI : MonoBehaviour
         SoundManager.Instance.PlayWalk();
         UIManager.Instance.OpenStartingUI();
         ScenseManager.Instance.OpenButtonUI();
-        UIManager.Instance.CloseMusicnemuUI();
+        UIManager.Instance.CloseMusicmenuUI();
         UIManager.Instance.CloseUICamera();
     }
     /// <summary>

@@ -92,7 +92,7 @@ public class PlayerController : MonoBehaviour
         ScenseManager.Instance.CloseAsomeScense();
         Monitor.Instance.DeleteBody();
         UIManager.Instance.OpenWinUI();
-        UIManager.Instance.ClosReturnUI();
+        UIManager.Instance.CloseReturnUI();
         UIManager.Instance.OpenUICamera();
         UIManager.Instance.CloseMusicUI();
         UIManager.Instance.ClosevoiceUI();

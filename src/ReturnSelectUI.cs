@@ -20,7 +20,7 @@ public class ReturnSelectUI : MonoBehaviour
         Monitor.Instance.DeleteBody();
         UIManager.Instance.StartGame();
         UIManager.Instance.OpenUICamera();
-        UIManager.Instance.ClosReturnUI();
+        UIManager.Instance.CloseReturnUI();
         ScenseManager.Instance.CloseButtonUI();
         ScenseManager.Instance.CloseAsomeScense();
         UIManager.Instance.OpenUICamera();

@@ -102,7 +102,7 @@ public class UIManager : MonoBehaviour {
             voiceUI.SetActive(false);
         }
     }
-    public void ClosReturnUI() {
+    public void CloseReturnUI() {
         if (returnselectUI != null) {
             returnselectUI.SetActive(false);
         }
@@ -125,7 +125,7 @@ public class UIManager : MonoBehaviour {
     public void OpenVoicechangeUI() {
         voicechangeUI.SetActive(true);
     }
-    public void CloseMusicnemuUI() {
+    public void CloseMusicmenuUI() {
         musicmenuUI.SetActive(false);
     }
     public void CloseMusicUI() {
