@@ -18,10 +18,10 @@ public class FllowCamera : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				Fllow ();
+				Follow ();
 		}
 
-		private void Fllow ()
+		private void Follow ()
 		{
 				// Copies only the camera's yaw, so this object turns with the camera but stays
 				// level.

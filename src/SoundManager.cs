@@ -13,8 +13,8 @@ public class SoundManager : MonoBehaviour {
     private AudioClip[] backgroundmusics;
     private AudioSource playerthis;
     private AudioSource childplayer;
-    private float nowbackvalume;
-    private float lastbackvalume;
+    private float nowbackvolume;
+    private float lastbackvolume;
     private float nowsoundvalue;
     private float lastsoundvalue;
 
@@ -34,7 +34,7 @@ public class SoundManager : MonoBehaviour {
         backgroundmusics[2] = Resources.Load("Sounds/宗次郎,白鳥英美子 - もののけ姫") as AudioClip;
         backgroundmusics[3] = Resources.Load("Sounds/川井憲次 - 孤独な巡礼") as AudioClip;
         backgroundmusics[4] = Resources.Load("Sounds/折戸伸治 - 潮鳴り") as AudioClip;
-        nowbackvalume = 0.5f;
+        nowbackvolume = 0.5f;
         nowsoundvalue = 0.5f;
     }
 
@@ -60,21 +60,21 @@ public class SoundManager : MonoBehaviour {
         if (VoiceChangeUI.Instance == null) {
             return;
         }
-        nowbackvalume = VoiceChangeUI.Instance.ReturnBackVolume();
+        nowbackvolume = VoiceChangeUI.Instance.ReturnBackVolume();
         nowsoundvalue = VoiceChangeUI.Instance.ReturnSoundVolume();
         // Skips the update while neither slider has moved since the last applied frame.
-        if (nowbackvalume == lastbackvalume && nowsoundvalue == lastsoundvalue) {
+        if (nowbackvolume == lastbackvolume && nowsoundvalue == lastsoundvalue) {
             return;
         }
         // VoiceChangeUI returns 2 when a slider is missing, and this range check keeps that value
         // off the source.
-        if (nowbackvalume >= 0 && nowbackvalume <= 1) {
-            playerthis.volume = nowbackvalume;
+        if (nowbackvolume >= 0 && nowbackvolume <= 1) {
+            playerthis.volume = nowbackvolume;
         }
         if (nowsoundvalue >= 0 && nowsoundvalue <= 1) {
             childplayer.volume = nowsoundvalue;
         }
-        lastbackvalume = VoiceChangeUI.Instance.ReturnBackVolume();
+        lastbackvolume = VoiceChangeUI.Instance.ReturnBackVolume();
         lastsoundvalue = VoiceChangeUI.Instance.ReturnSoundVolume();
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class VoiceChangeUI : MonoBehaviour {
     private Button returnthis;
-    private Slider backgroudmusic;
+    private Slider backgroundmusic;
     private Slider SoundEffect;
     private static VoiceChangeUI _instance;
     public static VoiceChangeUI Instance => _instance;
@@ -15,7 +15,7 @@ public class VoiceChangeUI : MonoBehaviour {
         returnthis.onClick.AddListener(() => {
             Return();
         });
-        backgroudmusic = this.transform.Find("Box/BGMUC/BackgroudMusic").GetComponent<Slider>();
+        backgroundmusic = this.transform.Find("Box/BGMUC/BackgroudMusic").GetComponent<Slider>();
         SoundEffect = this.transform.Find("Box/Soundm/SoundEffect").GetComponent<Slider>();
     }
 
@@ -39,10 +39,10 @@ public class VoiceChangeUI : MonoBehaviour {
     /// the volume stays as it was.
     /// </summary>
     public float ReturnBackVolume() {
-        if (backgroudmusic == null) {
+        if (backgroundmusic == null) {
             return 2;
         }
-        return backgroudmusic.value;
+        return backgroundmusic.value;
     }
     public float ReturnSoundVolume() {
         if (SoundEffect == null) {
