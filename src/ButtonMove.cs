@@ -15,7 +15,7 @@ public class ButtonMove : MonoBehaviour
 		{
 				// The object's name is the move command, so renaming the button changes what it
 				// sends.
-				_name = transform.GetComponent<Transform>().gameObject.name;
+				_name = gameObject.name;
 
 				but = GetComponent<Button> ();
 				but.onClick.AddListener (() => {
@@ -29,7 +29,6 @@ public class ButtonMove : MonoBehaviour
 		private void Update ()
 		{
 				if (!Monitor.Instance.IsOneTouchMonitor ()) {
-						IsActionOnUI();
 						Monitor.Instance.IsTurn(IsActionOnUI());
 						
 				}

@@ -17,7 +17,7 @@ public class MonstorMove : MonoBehaviour
         trans = GetComponent<Transform>();
         // Needs a child named "StoneMonster_Idle"; without it Start throws and the monster never
         // moves.
-        transchild = transform.Find("StoneMonster_Idle").GetComponent<Transform>();
+        transchild = transform.Find("StoneMonster_Idle");
         startposition = trans.position;
         turn = false;
     }

@@ -15,7 +15,7 @@ public class MonstorMoveop : MonoBehaviour
     {
         speed = 0.5f;
         trans = GetComponent<Transform>();
-        transchild = transform.Find("StoneMonster_Idle").GetComponent<Transform>();
+        transchild = transform.Find("StoneMonster_Idle");
         startposition = trans.position;
         turn = false;
     }
