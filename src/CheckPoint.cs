@@ -269,11 +269,11 @@ public class CheckPoint : MonoBehaviour
 		/// Reads PlayerPrefs on every click, so progress saved mid-session applies at once even if
 		/// the lock image is still shown.
 		/// </summary>
-		private bool Unlock (int but)
+		private bool Unlock (int num)
 		{
 				level = PlayerPrefs.GetInt ("Level");
 
-				if (but <= level) {
+				if (num <= level) {
 						return true;
 				} else {
 						return false;

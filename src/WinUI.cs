@@ -6,13 +6,13 @@ public class WinUI : MonoBehaviour {
     void Start() {
         winUI = this.transform.Find("Return").GetComponent<Button>();
         winUI.onClick.AddListener(() => {
-            OpenwinUI();
+            ReturnCheckpoint();
         });
     }
     /// <summary>
     /// StartGame hides the win screen and shows the checkpoint screen.
     /// </summary>
-    private void OpenwinUI() {
+    private void ReturnCheckpoint() {
         UIManager.Instance.StartGame();
     }
 }
